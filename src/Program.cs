@@ -9,23 +9,23 @@ namespace ComunicacaoColetorDeDados
             try
             {
                 
-                IComunicaoColetor COMUNICAORAPI;
+                IComunicaoColetor comunicacaoColetor;
                 if (args[0] == "-WM")
                 {
-                    COMUNICAORAPI = new WM();
+                    comunicacaoColetor = new WM();
                 }
                 else
                 {
-                    COMUNICAORAPI = new Android();
+                    comunicacaoColetor = new Android();
                 }
                     if (args[1] == "-E")
                     {                        
-                        COMUNICAORAPI.EnviarArquivoParaDispositivo(args[2], args[3]);
+                        comunicacaoColetor.EnviarArquivoParaDispositivo(args[2], args[3]);
                 Console.WriteLine("Enviado");
                     }
                     if (args[1] == "-R")
                     {
-                        COMUNICAORAPI.ReceberArquivoDoDipositivo(args[2], args[3]);
+                        comunicacaoColetor.ReceberArquivoDoDipositivo(args[2], args[3]);
                 Console.WriteLine("Recebido");
                 }
                     
